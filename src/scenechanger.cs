@@ -15,7 +15,7 @@ public class scenechanger : MonoBehaviour
     {
 
 
-        TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BottomRight);
+        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomRight);
 
         GameManager.Instance.shape1 = false;
         GameManager.Instance.shape2 = false;
