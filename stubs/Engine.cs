@@ -63,6 +63,7 @@ namespace UnityEngine
         internal bool Deliver(string methodName, object value)
         {
             bool received = false;
+            if (!Engine.objects.Contains(this)) return false;
             foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
             {
                 var method = Engine.Method(behaviour, methodName, value == null ? 0 : 1);
