@@ -33,5 +33,8 @@ public abstract class Scene
 
     protected static Vector3 Local(string obj) => GameObject.Find(obj).transform.localPosition;
 
+    protected static void Near(Vector3 expected, Vector3 actual) =>
+        Assert.True(Vector3.Distance(expected, actual) < 1e-3f, $"{actual} is not {expected}");
+
     protected static bool Printed(string text) => Engine.Lines.Any(l => l.Contains(text));
 }
