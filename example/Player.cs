@@ -83,13 +83,16 @@ public static class Player
         return 0;
     }
 
-    static void DragTo(GameObject obj, Vector3 pointer)
+    /// <summary>Presses on the object, drags it to the pointer and releases it; returns where it stood before the release.</summary>
+    public static Vector3 DragTo(GameObject obj, Vector3 pointer)
     {
         Engine.MouseDown(obj);
         Engine.MouseDrag(obj, pointer);
-        Engine.Log($"{obj.name} stands at {obj.transform.position} before the release");
+        var dropped = obj.transform.position;
+        Engine.Log($"{obj.name} stands at {dropped} before the release");
         Engine.MouseUp(obj);
         Engine.Log($"{obj.name} stands at {obj.transform.position} after the release");
+        return dropped;
     }
 
     static bool Point(string text, out Vector3 point)

@@ -23,6 +23,7 @@ public class iTween
     Vector3 shake;
     Hashtable args;
     float time, elapsed;
+    LoopType loop;
     int steps;
     bool paused;
 
@@ -105,9 +106,9 @@ public class iTween
         tween.points = new[] { from }.Concat(to).ToArray();
         tween.time = args.ContainsKey("time") ? Axis(args, "time", 1)
             : args.ContainsKey("speed") ? tween.Length() / Axis(args, "speed", 1) : 1;
-        var loop = args["looptype"] is LoopType looped ? looped : LoopType.none;
+        tween.loop = args["looptype"] is LoopType loop ? loop : LoopType.none;
         Engine.Log(FormattableString.Invariant($"{target.name}: {kind} to {(kind == "shake" ? shake : to.Last())} in {tween.time:0.00} s")
-            + (loop == LoopType.none ? "" : ", " + loop));
+            + (tween.loop == LoopType.none ? "" : ", " + tween.loop));
         tweens.Add(tween);
         if (tween.time <= 0) tween.Finish();
     }
@@ -135,7 +136,6 @@ public class iTween
             set(At(elapsed / time));
             return;
         }
-        var loop = args["looptype"] is LoopType looped ? looped : LoopType.none;
         if (loop == LoopType.none)
         {
             Finish();

@@ -20,16 +20,6 @@ public class DecoratingTests : Scene
         Engine.Run(1);
     }
 
-    static Vector3 DragTo(string name, Vector3 pointer)
-    {
-        var obj = GameObject.Find(name);
-        Engine.MouseDown(obj);
-        Engine.MouseDrag(obj, pointer);
-        var dropped = obj.transform.position;
-        Engine.MouseUp(obj);
-        return dropped;
-    }
-
     [Fact]
     public void TheToolPicksTheTreeLayerAndDropsItOnThePlate()
     {
@@ -41,7 +31,7 @@ public class DecoratingTests : Scene
         Assert.True(Enabled("next"));
         Assert.Equal(19, Order("next"));
         // The plate drop takes Drag off both tools.
-        Assert.Equal(new Vector3(0, 0), DragTo("Extractor1", new Vector3(2, 2)));
+        Assert.Equal(new Vector3(0, 0), Player.DragTo(GameObject.Find("Extractor1"), new Vector3(2, 2)));
         Press("next", "Nextt");
         Assert.Equal(new[] { "LoadingScene", "9" }, Engine.LoadedScenes);
     }
@@ -83,7 +73,7 @@ public class DecoratingTests : Scene
         drag.ActionDownEvent += () => events += "down ";
         drag.ActionMoveEvent += () => events += "move ";
         drag.ActionUpEvent += () => events += $"up at {GameObject.Find("box").transform.position}";
-        Assert.Equal(new Vector3(4, 5), DragTo("box", new Vector3(4, 5)));
+        Assert.Equal(new Vector3(4, 5), Player.DragTo(GameObject.Find("box"), new Vector3(4, 5)));
         Assert.Equal("down move up at (4.00, 5.00, 0.00)", events);
         Assert.Equal(new Vector3(1, 2), GameObject.Find("box").transform.position);
     }

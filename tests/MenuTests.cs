@@ -5,6 +5,12 @@ using Xunit;
 /// <summary>The menu, the loading screen, and what every scene shares: the back key, the banner, the next step.</summary>
 public class MenuTests : Scene
 {
+    static void Open(Type script)
+    {
+        Player.Choose(1);
+        GameObject.Find("Scene").AddComponent(script);
+    }
+
     [Fact]
     public void TreePicksTheTreeAndGoesThroughTheLoadingScreenToScene2()
     {
@@ -55,8 +61,7 @@ public class MenuTests : Scene
     [InlineData(typeof(HomeDelivery), "2")]
     public void EscapeGoesBack(Type script, string scene)
     {
-        Player.Choose(1);
-        GameObject.Find("Scene").AddComponent(script);
+        Open(script);
         Engine.Run(1);
         Engine.PressKey(KeyCode.Escape);
         Engine.Run(0.1f);
@@ -76,8 +81,7 @@ public class MenuTests : Scene
     [InlineData(typeof(HomeDelivery), "BottomCenter")]
     public void EachSceneAsksForItsBanner(Type script, string position)
     {
-        Player.Choose(1);
-        GameObject.Find("Scene").AddComponent(script);
+        Open(script);
         Engine.Run(0.1f);
         Assert.True(Printed("banner asked for at " + position));
     }
@@ -98,8 +102,7 @@ public class MenuTests : Scene
     [InlineData(typeof(HomeDelivery), "Replay", 1)]
     public void EachStepSetsSceneNumberBeforeItLoadsTheLoadingScreen(Type script, string message, int number)
     {
-        Player.Choose(1);
-        GameObject.Find("Scene").AddComponent(script);
+        Open(script);
         Engine.Run(1);
         LoadingScene.SceneNumber = -1;
         Press("Next", message, seconds: 4);
