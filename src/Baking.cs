@@ -113,7 +113,7 @@ public class Baking : MonoBehaviour {
 		// Runs for every count value, including 0.
 		yield return new WaitForSeconds(1);
 		GameObject.Find("tro").GetComponent<AudioSource>().Play();
-		iTween.MoveTo (GameObject.Find("door"), iTween.Hash("x", 2.58f, "y", 1.4f, "time", -0.864f, "islocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo (GameObject.Find("door"), iTween.Hash("x", 2.58f, "y", 1.4f, "time", 0.864f, "islocal", true, "easetype", iTween.EaseType.linear));
 		GameObject.Find("On").GetComponent<tk2dButton>().enabled=false;
 		
 		// Next5 is raised to order 9 and its button is enabled only here, at the end of the bake.

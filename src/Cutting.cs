@@ -78,8 +78,9 @@ public class Cutting : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 
 
-		// Both hand2 moves start in the same frame, with no wait between them.
+		// hand2 drags across for 2 s, then springs back once that move has ended.
 		iTween.MoveTo (GameObject.Find ("hand2"), iTween.Hash ("x", 1.66f, "y", 0f, "time", 2f, "islocal", true, "easetype", iTween.EaseType.linear));
+		yield return new WaitForSeconds (2f);
 		iTween.MoveTo (GameObject.Find ("hand2"), iTween.Hash ("x", -2.19f, "y", 0f, "time", 0.1f, "islocal", true, "easetype", iTween.EaseType.linear));
 		l += 1;
 	}

@@ -56,6 +56,8 @@ public class DecoratingTests : Scene
     public void TheButterflysCutStartsTheDragHintAndShowsTheCutLayer()
     {
         Cut(3);
+        Assert.True(Local("hand2").x > 0, "the hint drags across toward 1.66");
+        Engine.Run(1.5f);
         Assert.Equal(-2.19f, Local("hand2").x, 3);
         Enter("Extractor", "Layer-3");
         Enter("Extractor", "plate");
