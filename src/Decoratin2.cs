@@ -70,7 +70,7 @@ public class Decoratin2 : MonoBehaviour {
 		GameObject.Find ("crm").GetComponent<AudioSource> ().Play ();
 
 		if (a == 1) {
-			(GameObject.Find ("cream_machine").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
+			GameObject.Find ("cream_machine").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("whitecream").GetComponent<ParticleSystem> ().Play ();
 			iTween.ScaleTo (GameObject.Find ("white_cream1_group"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 1.5f, "easetype", iTween.EaseType.linear));
 			yield return new WaitForSeconds (1.5f);
@@ -90,12 +90,12 @@ public class Decoratin2 : MonoBehaviour {
 
 	
 			GameObject.Find ("browmcream").GetComponent<ParticleSystem> ().Stop ();
-			(GameObject.Find ("button").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+			GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = true;
 			GameObject.Find ("crm").GetComponent<AudioSource> ().Stop ();
 		}
 		if (a == 2) {
-			(GameObject.Find ("cream_machine").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
-			(GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
+			GameObject.Find ("cream_machine").GetComponent<tk2dButton> ().enabled = false;
+			GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("whitecream").GetComponent<ParticleSystem> ().Play ();
 			iTween.ScaleTo (GameObject.Find ("white_cream2_group"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 1.5f, "easetype", iTween.EaseType.linear));
 			yield return new WaitForSeconds (1.5f);
@@ -114,12 +114,12 @@ public class Decoratin2 : MonoBehaviour {
 
 
 			GameObject.Find ("yellowcream").GetComponent<ParticleSystem> ().Stop ();
-			(GameObject.Find ("button").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+			GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = true;
 			GameObject.Find ("crm").GetComponent<AudioSource> ().Stop ();
 		}
 		if (a == 3) {
-			(GameObject.Find ("cream_machine").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
-			(GameObject.Find ("candlemachine").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
+			GameObject.Find ("cream_machine").GetComponent<tk2dButton> ().enabled = false;
+			GameObject.Find ("candlemachine").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("whitecream").GetComponent<ParticleSystem> ().Play ();
 			iTween.ScaleTo (GameObject.Find ("white_cream_group"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 1.5f, "easetype", iTween.EaseType.linear));
 			yield return new WaitForSeconds (1.5f);
@@ -145,7 +145,7 @@ public class Decoratin2 : MonoBehaviour {
 			
 			GameObject.Find ("greencream").GetComponent<ParticleSystem> ().Stop ();
 			GameObject.Find ("crm").GetComponent<AudioSource> ().Stop ();
-			(GameObject.Find ("button").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+			GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = true;
 		}
 
 		// hand3 points to "button", and Button2 hides it again.
@@ -162,7 +162,7 @@ public class Decoratin2 : MonoBehaviour {
 		GameObject.Find ("tro").GetComponent<AudioSource> ().Play ();
 			if (flag == false) {
 			GameObject.Find ("on").GetComponent <SpriteRenderer> ().sortingOrder= 10;
-				(GameObject.Find ("button").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
+				GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = false;
 				flag = true;
 				iTween.MoveBy (GameObject.Find ("plate"), iTween.Hash ("x", 3.4f , "y", 0f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 				yield return new WaitForSeconds (1f);
@@ -170,15 +170,15 @@ public class Decoratin2 : MonoBehaviour {
 		GameObject.Find ("button").GetComponent < SpriteRenderer> ().sortingOrder = 11;
 
 		GameObject.Find ("hand1").GetComponent<SpriteRenderer> ().sortingOrder = 10;
-			(GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+			GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> ().enabled = true;
 			} else {
 			GameObject.Find ("on").GetComponent <SpriteRenderer> ().sortingOrder= 12;
-			(GameObject.Find ("button").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
+			GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = false;
 			iTween.MoveBy (GameObject.Find ("plate"), iTween.Hash ("x", 3f , "y", 0f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 				yield return new WaitForSeconds (1f);
 		GameObject.Find ("button").GetComponent < SpriteRenderer> ().sortingOrder = 13;
 		GameObject.Find ("hand2").GetComponent<SpriteRenderer> ().sortingOrder = 10;
-				(GameObject.Find ("candlemachine").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+				GameObject.Find ("candlemachine").GetComponent<tk2dButton> ().enabled = true;
 		
 			}
 	}
@@ -222,8 +222,8 @@ public class Decoratin2 : MonoBehaviour {
 			GameObject.Find ("Bunty").GetComponent<ParticleSystem> ().Stop ();
 		}
 
-		(GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
-		(GameObject.Find ("button").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+		GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> ().enabled = false;
+		GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = true;
 
 		GameObject.Find ("hand3").GetComponent<SpriteRenderer> ().sortingOrder = 10;
 	}
@@ -232,7 +232,7 @@ public class Decoratin2 : MonoBehaviour {
 		GameObject.Find ("hand2").GetComponent<SpriteRenderer> ().sortingOrder = -10;
 
 
-		(GameObject.Find ("candlemachine").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
+		GameObject.Find ("candlemachine").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("can").GetComponent<AudioSource> ().Play ();
 		if (a == 1) {
 			GameObject.Find ("candles1").GetComponent<ParticleSystem> ().Play ();
@@ -266,8 +266,8 @@ public class Decoratin2 : MonoBehaviour {
 			GameObject.Find ("can").GetComponent<AudioSource> ().Stop ();
 		}
 
-		(GameObject.Find ("candlemachine").GetComponent<tk2dButton> () as tk2dButton).enabled = false;
-		(GameObject.Find ("next9").GetComponent<tk2dButton> () as tk2dButton).enabled = true;
+		GameObject.Find ("candlemachine").GetComponent<tk2dButton> ().enabled = false;
+		GameObject.Find ("next9").GetComponent<tk2dButton> ().enabled = true;
 		// 15 lifts next9 above the hints at 10 and the button at 13.
 		GameObject.Find ("next9").GetComponent<SpriteRenderer> ().sortingOrder = 15;
 	}
