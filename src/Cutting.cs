@@ -13,8 +13,8 @@ using solberel_namespace;
 /// </summary>
 public class Cutting : MonoBehaviour {
 
-	int a;
-	int l=0;
+	int shapeType;
+	int dragHints=0;
 
 
 	// Use this for initialization
@@ -28,7 +28,7 @@ public class Cutting : MonoBehaviour {
 
 		// A count of 1 to 3 picks the shape, and any other value sets no flag. Flags are set here
 		// but never cleared, so any flag still true also runs its block below, and the last true
-		// one decides a.
+		// one decides shapeType.
 		if (GameManager.Instance.count == 1) {
 				GameManager.Instance.shape1 = true;
 		} else if (GameManager.Instance.count == 2) {
@@ -40,7 +40,7 @@ public class Cutting : MonoBehaviour {
 		// Sorting orders 6, 7 and 8 stack the shape, its layer and its front, and the hand at 20
 		// stays above them.
 		if (GameManager.Instance.shape1 == true) {
-				a = 1;
+				shapeType = 1;
 				GameObject.Find ("tree").GetComponent<SpriteRenderer> ().sortingOrder = 6;
 				GameObject.Find ("TreeLayer").GetComponent<SpriteRenderer> ().sortingOrder = 7;
 				GameObject.Find ("front2").GetComponent<SpriteRenderer> ().sortingOrder = 8;
@@ -49,7 +49,7 @@ public class Cutting : MonoBehaviour {
 				
 		}
 		if (GameManager.Instance.shape2 == true) {
-				a = 2;
+				shapeType = 2;
 				GameObject.Find ("star").GetComponent<SpriteRenderer> ().sortingOrder = 6;
 				GameObject.Find ("Layer-8before").GetComponent<SpriteRenderer> ().sortingOrder = 7;
 				GameObject.Find ("front1").GetComponent<SpriteRenderer> ().sortingOrder = 8;
@@ -58,14 +58,14 @@ public class Cutting : MonoBehaviour {
 				
 		}
 		if (GameManager.Instance.shape3 == true) {
-				a = 3;
+				shapeType = 3;
 				GameObject.Find ("butterfly").GetComponent<SpriteRenderer> ().sortingOrder = 6;
 				GameObject.Find ("front").GetComponent<SpriteRenderer> ().sortingOrder = 7;
 				GameObject.Find ("Layer-3").GetComponent<SpriteRenderer> ().sortingOrder = 8;
 				iTween.MoveTo (GameObject.Find ("Convey"), iTween.Hash ("x", 7.9f, "y", -1.91f, "time", 2f, "islocal", true, "easetype", iTween.EaseType.linear));
 			GameObject.Find ("hand").GetComponent<SpriteRenderer> ().sortingOrder = 20;
-			if (l <= 3) {
-				// l is 0 on entry, so the drag hint starts once.
+			if (dragHints <= 3) {
+				// dragHints is 0 on entry, so the drag hint starts once.
 				StartCoroutine ("draging");
 			} else {
 				StopCoroutine ("draging");
@@ -82,7 +82,7 @@ public class Cutting : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("hand2"), iTween.Hash ("x", 1.66f, "y", 0f, "time", 2f, "islocal", true, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (2f);
 		iTween.MoveTo (GameObject.Find ("hand2"), iTween.Hash ("x", -2.19f, "y", 0f, "time", 0.1f, "islocal", true, "easetype", iTween.EaseType.linear));
-		l += 1;
+		dragHints += 1;
 	}
 	IEnumerator Nextt()
 	{

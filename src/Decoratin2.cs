@@ -11,7 +11,7 @@ using solberel_namespace;
 /// then next9 to move on.
 /// </summary>
 public class Decoratin2 : MonoBehaviour {
-	int a;
+	int shapeType;
 
 	bool flag;
 
@@ -24,7 +24,7 @@ public class Decoratin2 : MonoBehaviour {
 			
 
 		// These checks are independent ifs. As in the cutting step, any flag already true also
-		// runs its block, and the last one sets a.
+		// runs its block, and the last one sets shapeType.
 		if (GameManager.Instance.count == 1) {
 				GameManager.Instance.shape1 = true;
 		}
@@ -35,7 +35,7 @@ public class Decoratin2 : MonoBehaviour {
 				GameManager.Instance.shape3 = true;
 		}
 		if (GameManager.Instance.shape1 == true) {
-			a = 1;
+			shapeType = 1;
 			
 			GameObject.Find ("tree1").GetComponent<SpriteRenderer> ().sortingOrder = 4;
 			// MoveBy is relative, so the plate starts 3 units right of where it was placed. With
@@ -47,14 +47,14 @@ public class Decoratin2 : MonoBehaviour {
 		if (GameManager.Instance.shape2 == true) {
 			GameObject.Find ("star").GetComponent<SpriteRenderer> ().sortingOrder = 4;
 			iTween.MoveBy (GameObject.Find ("plate"), iTween.Hash ("x", 3f , "y", 0f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
-     	  	  a = 2;
+     	  	  shapeType = 2;
 
 		}
 		if (GameManager.Instance.shape3 == true) {
 			GameObject.Find ("butterfly").GetComponent<SpriteRenderer> ().sortingOrder = 4;
 			iTween.MoveBy (GameObject.Find ("plate"), iTween.Hash ("x", 3f , "y", 0f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 
-			a = 3; 
+			shapeType = 3; 
 
 		}
 
@@ -62,14 +62,14 @@ public class Decoratin2 : MonoBehaviour {
 	/// <summary>
 	/// Pours the cream colours one after another. Each group grows over 1.5 s and the wait is also
 	/// 1.5 s, so the next colour starts as the last one finishes: 4.5 s for shapes 1 and 2, 6 s for
-	/// shape 3. If a is 0, no branch runs.
+	/// shape 3. If shapeType is 0, no branch runs.
 	/// </summary>
 	IEnumerator ColorCream(){
 		// -10 puts the hint behind the scene, which hides it without disabling it.
 		GameObject.Find ("hand").GetComponent<SpriteRenderer> ().sortingOrder = -10;
 		GameObject.Find ("crm").GetComponent<AudioSource> ().Play ();
 
-		if (a == 1) {
+		if (shapeType == 1) {
 			GameObject.Find ("cream_machine").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("whitecream").GetComponent<ParticleSystem> ().Play ();
 			iTween.ScaleTo (GameObject.Find ("white_cream1_group"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 1.5f, "easetype", iTween.EaseType.linear));
@@ -93,7 +93,7 @@ public class Decoratin2 : MonoBehaviour {
 			GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = true;
 			GameObject.Find ("crm").GetComponent<AudioSource> ().Stop ();
 		}
-		if (a == 2) {
+		if (shapeType == 2) {
 			GameObject.Find ("cream_machine").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("bunty_face_button").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("whitecream").GetComponent<ParticleSystem> ().Play ();
@@ -117,7 +117,7 @@ public class Decoratin2 : MonoBehaviour {
 			GameObject.Find ("button").GetComponent<tk2dButton> ().enabled = true;
 			GameObject.Find ("crm").GetComponent<AudioSource> ().Stop ();
 		}
-		if (a == 3) {
+		if (shapeType == 3) {
 			GameObject.Find ("cream_machine").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("candlemachine").GetComponent<tk2dButton> ().enabled = false;
 			GameObject.Find ("whitecream").GetComponent<ParticleSystem> ().Play ();
@@ -191,7 +191,7 @@ public class Decoratin2 : MonoBehaviour {
 		GameObject.Find ("front").transform.localScale = new Vector2 (-1, 1);
 		yield return new WaitForSeconds (0.1f);
 		GameObject.Find ("front").transform.localScale = new Vector2 (1, 1);
-		if (a == 1) {
+		if (shapeType == 1) {
 			
 			GameObject.Find ("Bunty").GetComponent<ParticleSystem> ().Play ();
 
@@ -203,7 +203,7 @@ public class Decoratin2 : MonoBehaviour {
 			GameObject.Find ("Bunty").GetComponent<ParticleSystem> ().Stop ();
 			 GameObject.Find ("bun").GetComponent<AudioSource> ().Stop ();
 		}
-		if (a == 2) {
+		if (shapeType == 2) {
 			GameObject.Find ("Bunty").GetComponent<ParticleSystem> ().Play ();
 
 			iTween.ScaleTo (GameObject.Find ("starb"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 1.5f, "easetype", iTween.EaseType.linear));
@@ -212,7 +212,7 @@ public class Decoratin2 : MonoBehaviour {
 		   GameObject.Find ("bun").GetComponent<AudioSource> ().Stop ();
 			GameObject.Find ("Bunty").GetComponent<ParticleSystem> ().Stop ();
 		}
-		if (a == 3) {
+		if (shapeType == 3) {
 			GameObject.Find ("Bunty").GetComponent<ParticleSystem> ().Play ();
 
 			iTween.ScaleTo (GameObject.Find ("butterfly_face"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 1.5f, "easetype", iTween.EaseType.linear));
@@ -234,7 +234,7 @@ public class Decoratin2 : MonoBehaviour {
 
 		GameObject.Find ("candlemachine").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("can").GetComponent<AudioSource> ().Play ();
-		if (a == 1) {
+		if (shapeType == 1) {
 			GameObject.Find ("candles1").GetComponent<ParticleSystem> ().Play ();
 
 			// The wait is 1 s longer than the grow: 3 s against 4 s here, and 2 s against 3 s for
@@ -244,7 +244,7 @@ public class Decoratin2 : MonoBehaviour {
             GameObject.Find ("candles1").GetComponent<ParticleSystem> ().Stop ();
 			GameObject.Find ("can").GetComponent<AudioSource> ().Stop ();
 		}
-		if (a == 2) {
+		if (shapeType == 2) {
 			GameObject.Find ("candles1").GetComponent<ParticleSystem> ().Play ();
 
 			iTween.ScaleTo (GameObject.Find ("sc"), iTween.Hash ("x", 1.0f, "y", 1.0f, "time", 2f, "easetype", iTween.EaseType.linear));		
@@ -252,7 +252,7 @@ public class Decoratin2 : MonoBehaviour {
 			GameObject.Find ("can").GetComponent<AudioSource> ().Stop ();
 			GameObject.Find ("candles1").GetComponent<ParticleSystem> ().Stop ();
 		}
-		if (a == 3) {
+		if (shapeType == 3) {
 			GameObject.Find ("candles1").GetComponent<ParticleSystem> ().Play ();
 
 			// Shape 3 waits first and then starts the 1 s grow, stopping the particles at once

@@ -4,37 +4,37 @@ using UnityEngine;
 
 using solberel_namespace;
 /// <summary>
-/// Crate drop handler. a selects the box set (shape3 gives 1, shape2 gives 2, shape1 gives 3), and
-/// b counts the boxes placed so far.
+/// Crate drop handler. boxNumber selects the box set (shape3 gives 1, shape2 gives 2, shape1 gives
+/// 3), and boxesPlaced counts the boxes placed so far.
 /// </summary>
 public class collider : MonoBehaviour
-{   int a;
-    int b;
+{   int boxNumber;
+    int boxesPlaced;
     // Start is called before the first frame update
     void Start()
     {
-        // The checks run in order, so if several flags are true, shape1 wins. If none is true, a
-        // stays 0 and no box is handled.
+        // The checks run in order, so if several flags are true, shape1 wins. If none is true,
+        // boxNumber stays 0 and no box is handled.
         if (GameManager.Instance.shape3 == true)
         {
-            a = 1;
+            boxNumber = 1;
         }
         if (GameManager.Instance.shape2 == true)
         {
-            a = 2;
+            boxNumber = 2;
             Debug.Log("innn");
 
         }
         if (GameManager.Instance.shape1 == true)
         {
-            a = 3;
+            boxNumber = 3;
 
         }
     }
 
     /// <summary>
     /// Unity runs an IEnumerator OnTriggerEnter as a coroutine, and every entry starts its own.
-    /// Overlapping drops therefore run at once and share b.
+    /// Overlapping drops therefore run at once and share boxesPlaced.
     /// </summary>
     private IEnumerator OnTriggerEnter(Collider col)
     {
@@ -45,7 +45,7 @@ public class collider : MonoBehaviour
             // Sends hand1 behind other sprites once the crate is touched.
             GameObject.Find("hand1").GetComponent<SpriteRenderer>().sortingOrder = -10;
 
-            if (a == 1)
+            if (boxNumber == 1)
             {
                 Debug.Log("innn");
                 if (col.gameObject.name == "box1")
@@ -63,9 +63,9 @@ public class collider : MonoBehaviour
                     yield return new WaitForSeconds(2f);
                     SolbeRel.enable_Rnderer("hand");
                     yield return new WaitForSeconds(2f);
-                    // b rises only after the 4.5 s of waits, so the completion check below sees it
-                    // at the end of this coroutine.
-                    b = b + 1;
+                    // boxesPlaced rises only after the 4.5 s of waits, so the completion check below
+                    // sees it at the end of this coroutine.
+                    boxesPlaced = boxesPlaced + 1;
                 }
                 if (col.gameObject.name == "box1 (1)")
                 {
@@ -78,7 +78,7 @@ public class collider : MonoBehaviour
                     yield return new WaitForSeconds(1f);
                     SolbeRel.enable_Rnderer("hand");
                     yield return new WaitForSeconds(2f);
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
                 // The last box brings in no further box and leaves the hand hidden.
                 if (col.gameObject.name == "box1 (2)")
@@ -86,10 +86,10 @@ public class collider : MonoBehaviour
                     Destroy(GameObject.Find("box1 (2)").GetComponent<Drag>());
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("box1 (2)"), iTween.Hash("x", 1.8f, "y", 1.2f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
             }
-            if (a == 2)
+            if (boxNumber == 2)
             {
                 Debug.Log("true");
                 if (col.gameObject.name == "box2")
@@ -107,7 +107,7 @@ public class collider : MonoBehaviour
                     yield return new WaitForSeconds(2f);
                     SolbeRel.enable_Rnderer("hand");
                     yield return new WaitForSeconds(2f);
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
                 if (col.gameObject.name == "box2 (1)")
                 {
@@ -123,18 +123,18 @@ public class collider : MonoBehaviour
                     yield return new WaitForSeconds(2f);
                     SolbeRel.enable_Rnderer("hand");
                     yield return new WaitForSeconds(1.5f);
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
                 if (col.gameObject.name == "box2 (2)")
                 {
                     Destroy(GameObject.Find("box2 (2)").GetComponent<Drag>());
                     yield return new WaitForSeconds(0.5f);
-                    // Here b rises before the move starts, unlike the other boxes.
-                    b = b + 1;
+                    // Here boxesPlaced rises before the move starts, unlike the other boxes.
+                    boxesPlaced = boxesPlaced + 1;
                     iTween.MoveTo(GameObject.Find("box2 (2)"), iTween.Hash("x", -1.66f, "y", -1.03f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
                 }
             }
-            if (a == 3)
+            if (boxNumber == 3)
             {
                 if (col.gameObject.name == "box3")
                 {
@@ -150,7 +150,7 @@ public class collider : MonoBehaviour
                     yield return new WaitForSeconds(2f);
                     SolbeRel.enable_Rnderer("hand");
                     yield return new WaitForSeconds(2f);
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
                 if (col.gameObject.name == "box3 (1)")
                 {
@@ -165,7 +165,7 @@ public class collider : MonoBehaviour
                     yield return new WaitForSeconds(2f);
                     SolbeRel.enable_Rnderer("hand");
                     yield return new WaitForSeconds(1.5f);
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
                 if (col.gameObject.name == "box3 (2)")
                 {
@@ -173,12 +173,12 @@ public class collider : MonoBehaviour
                     Destroy(GameObject.Find("box3 (2)").GetComponent<Drag>());
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("box3 (2)"), iTween.Hash("x", 1.76f, "y", 1.25f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
-                    b = b + 1;
+                    boxesPlaced = boxesPlaced + 1;
                 }
             }
-            // Each coroutine checks at its end. The one that finishes with b at 3 hides the hand,
-            // enables next13 and raises it to order 17 so it draws in front.
-            if (b == 3)
+            // Each coroutine checks at its end. The one that finishes with boxesPlaced at 3 hides the
+            // hand, enables next13 and raises it to order 17 so it draws in front.
+            if (boxesPlaced == 3)
             {
                 SolbeRel.disable_Rnderer("hand");
                 GameObject.Find("next13").GetComponent<tk2dButton>().enabled = true;

@@ -7,31 +7,31 @@ using UnityEngine.Advertisements;
 
 
 /// <summary>
-/// Runs the level's pick-up and drop sequence when the tool touches the object or the plate; the
-/// level number is set once in Start.
+/// Runs the shape's pick-up and drop sequence when the tool touches the object or the plate; the
+/// shape number is set once in Start.
 /// </summary>
 public class needle_trigger : MonoBehaviour {
 	/// <summary>
-	/// Level number taken from the shape flags in Start; it stays 0 if none is set, and then no
-	/// level branch below runs.
+	/// Shape number taken from the shape flags in Start; it stays 0 if none is set, and then no
+	/// shape branch below runs.
 	/// </summary>
-	int abc;
+	int shapeType;
 	// Use this for initialization
 	void Start () {
 		// Checked in order, so if several flags are true the last one wins (shape3 over shape2
 		// over shape1).
 		if (GameManager.Instance.shape1) {
 			Debug.Log("Tree");
-			abc = 1;
+			shapeType = 1;
 		}
 
 		if (GameManager.Instance.shape2) {
-			abc = 2;
+			shapeType = 2;
 			Debug.Log ("innn");
 		}
 		
         if (GameManager.Instance.shape3) {
-            abc = 3;
+            shapeType = 3;
         }
     }
 	
@@ -48,7 +48,7 @@ public class needle_trigger : MonoBehaviour {
 				yield return  new WaitForSeconds (0.1f);
 				// Only the object named "Extractor" acts on contacts; other objects carrying this
 				// script change only the hand sorting orders.
-				if (abc == 1 && gameObject.transform.name == "Extractor") {
+				if (shapeType == 1 && gameObject.transform.name == "Extractor") {
 						if (col.gameObject.transform.name == "TreeLayer") {
 
                     GameObject.Find("hand").transform.GetComponent<SpriteRenderer>().sortingOrder = -20;
@@ -63,7 +63,7 @@ public class needle_trigger : MonoBehaviour {
 
                         Debug.Log ("child");
 								}
-				// This check sits inside the level 1 branch, so one contact can hit the pick-up
+				// This check sits inside the shape 1 branch, so one contact can hit the pick-up
 				// case or the drop case.
 				if (col.gameObject.transform.name == "plate") {
                     Debug.Log ("destroy");
@@ -94,7 +94,7 @@ public class needle_trigger : MonoBehaviour {
 										GameObject.Find ("next").transform.GetComponent<SpriteRenderer>().sortingOrder = 19;
 								}
 						}
-				if (abc == 2 && gameObject.transform.name == "Extractor") {
+				if (shapeType == 2 && gameObject.transform.name == "Extractor") {
 						if (col.gameObject.transform.name == "Layer-8before") {
 										Debug.Log ("colliding");
 										
@@ -129,7 +129,7 @@ public class needle_trigger : MonoBehaviour {
 								}
 						}
 
-                if (abc == 3 && gameObject.transform.name == "Extractor")
+                if (shapeType == 3 && gameObject.transform.name == "Extractor")
                 {
                     if (col.gameObject.transform.name == "Layer-3")
                     {
@@ -163,7 +163,7 @@ public class needle_trigger : MonoBehaviour {
                     }
                 }
 				
-				// Runs after every contact, whatever the level or the object touched.
+				// Runs after every contact, whatever the shape or the object touched.
 				GameObject.Find ("hand3").transform.GetComponent<SpriteRenderer>().sortingOrder = -10;
 				
 		}
