@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Cutting to packing, and the drag: jobs 8 to 11 and 15.</summary>
+/// <summary>Cutting to packing, and the drag.</summary>
 public class DecoratingTests : Scene
 {
     static void Cut(int count)

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The crates, the drive and the scene helpers: jobs 12, 13 and 16.</summary>
+/// <summary>The crates, the drive and the scene helpers.</summary>
 public class DeliveryTests : Scene
 {
     static void LoadCrate(int count)
@@ -145,7 +145,7 @@ public class DeliveryTests : Scene
         SolbeRel.AddDrag("d");
         SolbeRel.DestroyDrag(GameObject.Find("d"));
         SolbeRel.DestroyBoxCollider(GameObject.Find("d"));
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FrameTime);
         Engine.MouseDown(GameObject.Find("d"));
         Engine.MouseDrag(GameObject.Find("d"), new Vector3(3, 3));
         Assert.Equal(new Vector3(0, 0), GameObject.Find("d").transform.position);

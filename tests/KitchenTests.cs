@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Milk to baking: jobs 3 to 7.</summary>
+/// <summary>Milk to baking.</summary>
 public class KitchenTests : Scene
 {
     [Fact]
