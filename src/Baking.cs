@@ -119,7 +119,6 @@ public class Baking : MonoBehaviour {
 		// Next5 is raised to order 9 and its button is enabled only here, at the end of the bake.
 		GameObject.Find("Next5").GetComponent<SpriteRenderer>().sortingOrder=9;
 		GameObject.Find("Next5").GetComponent<tk2dButton>().enabled=true;
-		GameObject.Find("Next5").GetComponent<tk2dButton>().enabled=true;
 		
 
 	}
